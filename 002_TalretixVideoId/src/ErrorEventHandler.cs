@@ -1,0 +1,7 @@
+namespace Talretix.VideoId
+{
+    /// <summary>
+    /// Signature for handlers of error events.
+    /// </summary>
+    public delegate void ErrorEventHandler(object sender, ErrorEventArgs e);
+}
