@@ -226,13 +226,15 @@ namespace Talretix.VideoId
 
                 if (sampleGrabber != null)
                 {
-                    Marshal.ReleaseComObject(sampleGrabber);
+                    if (Marshal.IsComObject(sampleGrabber))
+                        Marshal.ReleaseComObject(sampleGrabber);
                     sampleGrabber = null;
                 }
 
                 if (graph != null)
                 {
-                    Marshal.ReleaseComObject(graph);
+                    if (Marshal.IsComObject(graph))
+                        Marshal.ReleaseComObject(graph);
                     graph = null;
                 }
             }
@@ -311,13 +313,15 @@ namespace Talretix.VideoId
 
                 if (sampleGrabber != null)
                 {
-                    Marshal.ReleaseComObject(sampleGrabber);
+                    if (Marshal.IsComObject(sampleGrabber))
+                        Marshal.ReleaseComObject(sampleGrabber);
                     sampleGrabber = null;
                 }
 
                 if (graph != null)
                 {
-                    Marshal.ReleaseComObject(graph);
+                    if (Marshal.IsComObject(graph))
+                        Marshal.ReleaseComObject(graph);
                     graph = null;
                 }
             }

@@ -2,7 +2,7 @@ using System;
 
 namespace Talretix.VideoId.UI
 {
-	public class MainAndSampleIdsIndexer : SingleThreadedIndexer
+	public class MainAndSampleIdsIndexer : MultiThreadedIndexer
 	{
 		public event FrameEventHandler Frame;
 

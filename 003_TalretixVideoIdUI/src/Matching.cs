@@ -16,6 +16,15 @@ namespace Talretix.VideoId.UI
 		}
 	}
 
+	public class DirectoryEventArgs : EventArgs
+	{
+		public readonly string DirectoryName;
+		public DirectoryEventArgs(string directoryName)
+		{
+			DirectoryName = directoryName;
+		}
+	}
+
 	public delegate void DirectoryEventHandler(object sender, DirectoryEventArgs e);
 
 	/// <summary>

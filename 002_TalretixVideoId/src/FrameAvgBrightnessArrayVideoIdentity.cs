@@ -7,7 +7,7 @@ namespace Talretix.VideoId
     /// Identity made of average frame brightness sampled every FrameInterval frames, with -1 in
     /// place of frames the decoder skipped.
     /// </summary>
-    public class FrameAvgBrightnessArrayVideoIdentity1: FrameBasedVideoIdentity
+    public class FrameAvgBrightnessArrayVideoIdentity: FrameBasedVideoIdentity
     {
         long startMs, stopMs;
 
@@ -93,6 +93,14 @@ namespace Talretix.VideoId
         {
             Configure(fileName, frameIntervalMs, 0, -1);
         }
+        /// <summary>
+        /// Covers the whole file. Frames are grabbed as one part, whatever partCount says.
+        /// </summary>
+        public void Configure(string fileName, long frameIntervalMs, long frameEventIntervalMs, int partCount)
+        {
+            Configure(fileName, frameIntervalMs, 0L, -1L);
+            this.frameEventIntervalMs = frameEventIntervalMs;
+        }
         public void ConfigureForSample(string fileName, double positionBetween0And1, long sampleDurationMs)
         {
             if (string.IsNullOrEmpty(fileName))
@@ -106,6 +114,15 @@ namespace Talretix.VideoId
             // Calculate.
             startMs = (long)(videoStreamInfo.DurationMs * positionBetween0And1 - sampleDurationMs * 0.5);
             stopMs = startMs + sampleDurationMs;
+        }
+        /// <summary>
+        /// Sample sampleIndex of sampleCount is centred at (sampleIndex + 1) / (sampleCount + 1) of
+        /// the duration, so three samples sit at a quarter, a half and three quarters.
+        /// </summary>
+        public void ConfigureForSample(string fileName, long sampleDurationMs, int sampleIndex, int sampleCount, long frameEventIntervalMs, int partCount)
+        {
+            ConfigureForSample(fileName, (sampleIndex + 1) / (double)(sampleCount + 1), sampleDurationMs);
+            this.frameEventIntervalMs = frameEventIntervalMs;
         }
     }
 }
