@@ -146,7 +146,7 @@ namespace Talretix.VideoId.UI
 
 		private void MainForm_Load(object sender, EventArgs e)
 		{
-			UpdatesSection updatesSection = ConfigurationManager.GetSection(UpdatesSection.Name) as UpdatesSection;
+			UpdatesSection updatesSection = UpdatesSection.Get(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None));
 			if (updatesSection != null && updatesSection.Enabled)
 			{
 				Thread updateThread = new Thread(CheckForUpdate);
