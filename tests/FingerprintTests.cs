@@ -75,6 +75,39 @@ namespace Talretix.VideoId.Tests
             Assert.Null(Comparer.Compare(other, cut, 0.9, 0.6).Match);
         }
 
+        static FrameAvgBrightnessArrayVideoIdentity Identity(double[] values, double startS)
+        {
+            FrameAvgBrightnessArrayVideoIdentity identity = new FrameAvgBrightnessArrayVideoIdentity();
+            identity.Values = values;
+            identity.FrameInterval = 1;
+            identity.StartS = startS;
+            identity.StopS = startS + values.Length / 10.0;
+            return identity;
+        }
+
+        [Fact]
+        public void DroppedFramesAreLeftOutAndASampleNeedsTwoHundredValues()
+        {
+            double[] mainValues = new double[1000];
+            for (int i = 0; i < mainValues.Length; i++)
+                mainValues[i] = Videos.Levels(3)[i];
+            MainAndSampleIds main = new MainAndSampleIds(Identity(mainValues, 0), new FrameAvgBrightnessArrayVideoIdentity[0], 100000, 10);
+
+            // 250 values from 30 s of the main series, with 40 or 60 of them marked as dropped.
+            double[] sampleValues = new double[250];
+            Array.Copy(mainValues, 300, sampleValues, 0, 250);
+            for (int i = 0; i < 40; i++)
+                sampleValues[i * 6] = -1;
+            FrameAvgBrightnessArrayVideoIdentity sample = Identity(sampleValues, 0);
+            Match match = Comparer.Compare(main, new MainAndSampleIds(null, new[] { sample }, 25000, 10), 0.9, 0.6).Match;
+            Assert.Equal(30, match.MainTimeS, 6);
+            Assert.Equal(1, match.Correlation, 6);
+
+            for (int i = 40; i < 60; i++)
+                sampleValues[i * 4 + 1] = -1;
+            Assert.Null(Comparer.Compare(main, new MainAndSampleIds(null, new[] { sample }, 25000, 10), 0.9, 0.6).Match);
+        }
+
         static double Start(MainAndSampleIds ids, int sample)
         {
             return new List<FrameAvgBrightnessArrayVideoIdentity>(ids.SampleIds)[sample].StartS;
