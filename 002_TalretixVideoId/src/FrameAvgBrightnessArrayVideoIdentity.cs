@@ -91,7 +91,7 @@ namespace Talretix.VideoId
         }
         public void Configure(string fileName, long frameIntervalMs)
         {
-            Configure(fileName, frameIntervalMs, 0, -1);
+            Configure(fileName, frameIntervalMs, 0L, -1L);
         }
         /// <summary>
         /// Covers the whole file. Frames are grabbed as one part, whatever partCount says.
