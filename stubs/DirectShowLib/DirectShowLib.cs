@@ -370,6 +370,7 @@ namespace DirectShowLib
         SampleGrabber grabber;
         long start, stop = -1;
         Process decoder;
+        byte[] frame, sample;
         Queue<double> frameTimes = new Queue<double>();
         bool frameTimesEnded;
 
@@ -430,6 +431,10 @@ namespace DirectShowLib
             startInfo.RedirectStandardOutput = true;
             startInfo.RedirectStandardError = true;
 
+            // One buffer for ffmpeg's rows and one for the callback's, reused for every frame.
+            frame = new byte[grabber.Stream.Width * 3 * grabber.Stream.Height];
+            sample = new byte[((grabber.Stream.Width * 3 + 3) & ~3) * grabber.Stream.Height];
+
             decoder = new Process();
             decoder.StartInfo = startInfo;
             decoder.ErrorDataReceived += new DataReceivedEventHandler(decoder_ErrorDataReceived);
@@ -442,10 +447,11 @@ namespace DirectShowLib
         {
             lock (frameTimes)
             {
+                Match ptsTime = e.Data != null ? ptsTimeRegex.Match(e.Data) : null;
                 if (e.Data == null)
                     frameTimesEnded = true;
-                else if (ptsTimeRegex.IsMatch(e.Data))
-                    frameTimes.Enqueue(double.Parse(ptsTimeRegex.Match(e.Data).Groups[1].Value, CultureInfo.InvariantCulture));
+                else if (ptsTime.Success)
+                    frameTimes.Enqueue(double.Parse(ptsTime.Groups[1].Value, CultureInfo.InvariantCulture));
                 Monitor.PulseAll(frameTimes);
             }
         }
@@ -473,8 +479,6 @@ namespace DirectShowLib
 
             int rowLength = grabber.Stream.Width * 3;
             int stride = (rowLength + 3) & ~3;
-            byte[] frame = new byte[rowLength * grabber.Stream.Height];
-            byte[] sample = new byte[stride * grabber.Stream.Height];
             Stream output = decoder.StandardOutput.BaseStream;
 
             Stopwatch watch = Stopwatch.StartNew();
