@@ -28,6 +28,8 @@ namespace Talretix.VideoId.Tests
                 Assert.InRange(frame.GetPixel(Videos.Width - 1, 0).R, level - 3, level + 3);
                 Assert.InRange(frame.GetPixel(0, Videos.Height - 1).G, level / 2 - 3, level / 2 + 3);
             }
+            // Past the end no frame arrives, so none is returned.
+            Assert.Null(frameGrabber.GrabFrame(Videos.Cut, 70000));
         }
 
         [Fact]

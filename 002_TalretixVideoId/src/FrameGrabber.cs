@@ -253,7 +253,7 @@ namespace Talretix.VideoId
         long GetDuration(IMediaSeeking mediaSeeking)
         {
             long duration;
-            mediaSeeking.GetDuration(out duration);
+            CheckHResult(mediaSeeking.GetDuration(out duration), "Failed to get duration.");
             return duration;
         }
         VideoStreamInfo GetVideoStreamInfo(ISampleGrabber sampleGrabber, IMediaSeeking mediaSeeking)
@@ -340,13 +340,16 @@ namespace Talretix.VideoId
         int index;
         void ExtractFrame(IntPtr pBuffer, int bufferLength, int frameIndex, double position, int index)
         {
+            if (this.bitmap != null)
+                this.bitmap.Dispose();
             this.bitmap = FrameProcessing.CreateBitmap(streamInfo.FrameWidth, streamInfo.FrameHeight, pBuffer, bufferLength);
         }
         public Bitmap GrabFrame(string fileName, long pos)
         {
             streamInfo = GetVideoStreamInfo(fileName);
             // Start and stop are the same position, so only the frame or frames at that time
-            // arrive and the last one stays in the bitmap.
+            // arrive and the last one stays in the bitmap; with none, null is returned.
+            bitmap = null;
             Grab(fileName, pos, pos, ExtractFrame);
             return bitmap;
         }
