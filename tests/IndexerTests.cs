@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using Talretix.VideoId.UI;
 using Xunit;
 
@@ -56,6 +57,55 @@ namespace Talretix.VideoId.Tests
             Videos.Index(indexer, new IndexerSettings(folder, false, "*", "mp4", true, 10));
             Assert.NotEqual(old, File.GetLastWriteTimeUtc(mainVId));
             Assert.Equal(4, VideoInfo.Load(mainVId).GetIdentityCount());
+        }
+
+        /// <summary>
+        /// Its first run for each file fails, as a decoder may while others run beside it.
+        /// </summary>
+        public class FailingOnceIdentity : VideoIdentity
+        {
+            public int Runs;
+
+            protected override void Calculate()
+            {
+                Thread.Sleep(100);
+                if (++Runs == 1)
+                    throw new InvalidOperationException("decoder busy");
+            }
+        }
+
+        class FailingOnceIndexer : MultiThreadedIndexer
+        {
+            readonly FailingOnceIdentity[] identities = { new FailingOnceIdentity(), new FailingOnceIdentity(), new FailingOnceIdentity() };
+
+            public FailingOnceIndexer()
+            {
+                SetIdentities(identities);
+            }
+
+            protected override void ConfigureIdentities(string fileName)
+            {
+                foreach (FailingOnceIdentity identity in identities)
+                    identity.Runs = 0;
+            }
+        }
+
+        [Fact]
+        public void AFileIsSavedOnlyAfterItsFailedIdentitiesWereRerunOneByOne()
+        {
+            string folder = Videos.NewFolder();
+            File.Copy(Videos.Main, Path.Combine(folder, "main.mp4"));
+            File.Copy(Videos.Cut, Path.Combine(folder, "cut.mp4"));
+
+            Videos.Index(new FailingOnceIndexer(), new IndexerSettings(folder, false, "*", "mp4", false, 10));
+
+            foreach (string name in new string[] { "main.mp4.vID", "cut.mp4.vID" })
+            {
+                VideoInfo info = VideoInfo.Load(Path.Combine(folder, name));
+                Assert.Equal(3, info.GetIdentityCount());
+                for (int i = 0; i < 3; i++)
+                    Assert.Equal(2, ((FailingOnceIdentity)info.GetIdentity(i)).Runs);
+            }
         }
     }
 }

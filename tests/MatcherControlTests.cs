@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Talretix.VideoId.UI;
 using Xunit;
@@ -42,6 +43,22 @@ namespace Talretix.VideoId.Tests
                 Assert.Equal("main.mp4", targets.Items[0].Text);
                 Assert.Equal("00:00:00", targets.Items[0].SubItems[1].Text);
                 Assert.InRange(TimeSpan.Parse(targets.Items[0].SubItems[2].Text).TotalSeconds, Videos.CutOffsetS - 1, Videos.CutOffsetS + 1);
+
+                // A match that arrives while its source is selected is listed at once.
+                string folder = Videos.NewFolder();
+                for (int i = 1; i <= 5; i++)
+                    File.Copy(Path.Combine(Videos.IndexedFolder, "main.mp4.vID"), Path.Combine(folder, "main" + i + ".mp4.vID"));
+                Ui.Find<Button>(control, "backButton").PerformClick();
+                Ui.Find<RadioButton>(control, "srcFileRadioButton").Checked = true;
+                Ui.Find<TextBox>(control, "srcFileTextBox").Text = Path.Combine(Videos.IndexedFolder, "cut.mp4.vID");
+                Ui.Find<CheckBox>(control, "useSourceAsTargetCheckBox").Checked = false;
+                Ui.Find<TextBox>(control, "dstFolderTextBox").Text = folder;
+                finished = false;
+                Ui.Find<Button>(control, "startButton").PerformClick();
+                Ui.PumpUntil(() => sources.Items.Count == 1 && (sources.Items[0].Selected = true), "no source was listed");
+                Ui.PumpUntil(() => finished, "matching did not finish");
+                Assert.Equal("5", sources.Items[0].SubItems[1].Text);
+                Assert.Equal(5, targets.Items.Count);
             }
         }
     }

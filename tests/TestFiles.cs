@@ -86,7 +86,7 @@ namespace Talretix.VideoId.Tests
             }
         }
 
-        public static void Index(MainAndSampleIdsIndexer indexer, IndexerSettings settings)
+        public static void Index(MultiThreadedIndexer indexer, IndexerSettings settings)
         {
             ManualResetEvent completed = new ManualResetEvent(false);
             EventHandler onCompleted = delegate { completed.Set(); };

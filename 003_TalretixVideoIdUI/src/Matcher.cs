@@ -139,12 +139,13 @@ namespace Talretix.VideoId.UI
 			{
 				base.Stop();
 
-				if (matchThread != null)
+				Thread thread = matchThread;
+				if (thread != null)
 				{
 					// Aborting raises ThreadAbortException in Match, which Match2 catches
 					// silently.
-					matchThread.Abort();
-					matchThread.Join();
+					thread.Abort();
+					thread.Join();
 					matchThread = null;
 				}
 			}
@@ -156,8 +157,8 @@ namespace Talretix.VideoId.UI
 		/// </summary>
 		protected override void OnCompleted()
 		{
-			passCompletedEvent.Set();
 			sourceScan = !sourceScan;
+			passCompletedEvent.Set();
 		}
 
 		protected override void OnFile(string fileName)

@@ -28,11 +28,12 @@ namespace Talretix.VideoId.UI
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.sourceListView = new System.Windows.Forms.ListView();
 			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
 			this.sourceFolderColumnHeader = new System.Windows.Forms.ColumnHeader();
-			this.listViewContextMenuStrip = new System.Windows.Forms.ContextMenuStrip();
+			this.listViewContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.goToFolderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.progressBar = new System.Windows.Forms.ProgressBar();

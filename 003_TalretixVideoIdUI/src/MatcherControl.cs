@@ -120,11 +120,6 @@ namespace Talretix.VideoId.UI
 					matchesPerFile = (List<MatchItemData>)item.Tag;
 					// The count is updated before the new match is added below, hence the +1.
 					item.SubItems[1].Text = (matchesPerFile.Count + 1).ToString();
-
-					if (sourceListView.SelectedItems.Count == 1)
-					{
-						sourceListView_SelectedIndexChanged(sourceListView, EventArgs.Empty);
-					}
 				}
 
 				double sourceTimeS, targetTimeS;
@@ -143,6 +138,11 @@ namespace Talretix.VideoId.UI
 				}
 
 				matchesPerFile.Add(new MatchItemData(e.FileName2, sourceTimeS, targetTimeS));
+
+				if (sourceListView.SelectedItems.Count == 1)
+				{
+					sourceListView_SelectedIndexChanged(sourceListView, EventArgs.Empty);
+				}
 			}
 		}
 

@@ -11,6 +11,7 @@ namespace Talretix.VideoId.UI
 		private List<string> videoExtensions = new List<string>();
 		private int incompleteIdCount;
 		private AutoResetEvent readyEvent = new AutoResetEvent(false);
+		private AutoResetEvent singleReadyEvent = new AutoResetEvent(false);
 		private string currentFileName;
 		private ICollection<VideoIdentity> identities;
 		private volatile bool errorHandled;
@@ -40,8 +41,8 @@ namespace Talretix.VideoId.UI
 
 		private void identity_Error(object sender, ErrorEventArgs e)
 		{
-			// Only the first Error triggers the fallback; later errors from other identities are
-			// ignored.
+			// Only the first Error of a file triggers the fallback; later errors from other
+			// identities are ignored.
 			if (!errorHandled)
 			{
 				errorHandled = true;
@@ -51,11 +52,12 @@ namespace Talretix.VideoId.UI
 
 		private void identity_Calculated(object sender, EventArgs e)
 		{
-			// The last identity to finish releases the thread waiting in OnFile; with 4 identities
-			// the fourth Calculated call brings the count to 0.
+			// The last identity to finish releases the thread waiting in OnFile, or during the
+			// fallback the fallback thread; with 4 identities the fourth Calculated call brings the
+			// count to 0.
 			if (Interlocked.Decrement(ref incompleteIdCount) == 0)
 			{
-				readyEvent.Set();
+				(errorHandled ? singleReadyEvent : readyEvent).Set();
 			}
 		}
 
@@ -109,8 +111,8 @@ namespace Talretix.VideoId.UI
 		#region StartSinglethreadedCalculation
 
 		/// <summary>
-		/// Fallback path: starts each identity only after the previous one has signalled, reusing
-		/// readyEvent and a count of 1 per identity.
+		/// Fallback path: starts each identity only after the previous one has signalled on
+		/// singleReadyEvent with a count of 1 per identity, then releases OnFile.
 		/// </summary>
 		private void StartSinglethreadedCalculation()
 		{
@@ -122,9 +124,10 @@ namespace Talretix.VideoId.UI
 				{
 					incompleteIdCount = 1;
 					identity.StartCalculating(fileName);
-					readyEvent.WaitOne();
+					singleReadyEvent.WaitOne();
 				}
 			}
+			readyEvent.Set();
 		}
 
 		#endregion
@@ -155,6 +158,7 @@ namespace Talretix.VideoId.UI
 						// Cleared before starting so a signal left from an earlier file cannot
 						// release the wait early.
 						readyEvent.Reset();
+						errorHandled = false;
 						currentFileName = fileName;
 						StartMultithreadedCalculation(fileName);
 					}
