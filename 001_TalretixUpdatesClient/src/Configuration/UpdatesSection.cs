@@ -59,7 +59,7 @@ namespace Talretix.Updates.Client.Configuration {
                 // Parse update types.
                 foreach (string strType in strTypes) {
                     try {
-                        types.Add((UpdateType)Enum.Parse(typeof(UpdateType), strType.Trim()));
+                        types.Add((UpdateType)Enum.Parse(typeof(UpdateType), strType.Trim(), true));
                     }
                     catch { }
                 }
