@@ -42,7 +42,7 @@ namespace Talretix.VideoId.UI
 		/// sources and 4 targets there are 12 steps, and the third reports (int)(3 * 100.0 / 12) =
 		/// 25 percent.
 		/// </summary>
-		private void Match2()
+		private void MatchFiles()
 		{
 			int totalMatchCount = sourceFileNames.Count * targetFileNames.Count;
 			int matchCount = 0;
@@ -108,7 +108,7 @@ namespace Talretix.VideoId.UI
 			OnScanCompleted();
 
 			//Match the files found in the scans.
-			Match2();
+			MatchFiles();
 
 			//Notify that matching is finished.
 			matchThread = null;
@@ -142,7 +142,7 @@ namespace Talretix.VideoId.UI
 				Thread thread = matchThread;
 				if (thread != null)
 				{
-					// Aborting raises ThreadAbortException in Match, which Match2 catches
+					// Aborting raises ThreadAbortException in Match, which MatchFiles catches
 					// silently.
 					thread.Abort();
 					thread.Join();

@@ -32,7 +32,7 @@ namespace Talretix.VideoId.UI
 		/// identity is stopped; the pause gives stopped work time to end before the one-by-one
 		/// rerun.
 		/// </summary>
-		private void StartSinglethreadedCalculation2()
+		private void SwitchToSinglethreadedCalculation()
 		{
 			StopCalculating();
 			Thread.Sleep(1000);
@@ -46,7 +46,7 @@ namespace Talretix.VideoId.UI
 			if (!errorHandled)
 			{
 				errorHandled = true;
-				new Thread(StartSinglethreadedCalculation2).Start();
+				new Thread(SwitchToSinglethreadedCalculation).Start();
 			}
 		}
 
