@@ -164,7 +164,7 @@ namespace Talretix.VideoId.UI
 		protected override void OnFile(string fileName)
 		{
 			// Only fingerprint files are collected; the comparison ignores case.
-			if (Path.GetExtension(fileName).ToLower() == ".vID".ToLower())
+			if (Path.GetExtension(fileName).ToLower() == VideoInfo.FileExtension.ToLower())
 			{
 				lock (thisLock)
 				{

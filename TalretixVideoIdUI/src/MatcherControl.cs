@@ -109,7 +109,7 @@ namespace Talretix.VideoId.UI
 					// Cuts the four-character fingerprint extension, so "clip.mp4.vID" is shown as
 					// "clip.mp4". Opening an item joins this text with its folder, so it opens the
 					// video rather than the fingerprint file.
-					item = sourceListView.Items.Add(fileName.Remove(fileName.Length - ".vID".Length));
+					item = sourceListView.Items.Add(fileName.Remove(fileName.Length - VideoInfo.FileExtension.Length));
 					item.Tag = matchesPerFile;
 					item.SubItems.Add("1");
 					item.SubItems.Add(Path.GetDirectoryName(e.FileName1));
@@ -316,8 +316,7 @@ namespace Talretix.VideoId.UI
 
 		private string SecondsToString(double seconds)
 		{
-			// A TimeSpan tick is 100 ns, so one second is 10,000,000 ticks.
-			string timeSpan = new TimeSpan((long)(seconds * 10000000)).ToString();
+			string timeSpan = new TimeSpan((long)(seconds * TimeSpan.TicksPerSecond)).ToString();
 			int index = timeSpan.LastIndexOf('.');
 			// Keeps the dot and three digits, so "00:01:05.1234567" becomes "00:01:05.123".
 			return index > -1 ? timeSpan.Remove(index + 4) : timeSpan;
@@ -332,7 +331,7 @@ namespace Talretix.VideoId.UI
 				foreach (MatchItemData data in matchesPerFile)
 				{
 					string fileName = Path.GetFileName(data.TargetFileName);
-					ListViewItem item = targetListView.Items.Add(fileName.Remove(fileName.Length - ".vID".Length));
+					ListViewItem item = targetListView.Items.Add(fileName.Remove(fileName.Length - VideoInfo.FileExtension.Length));
 					item.Tag = data.TargetTimeS;
 					item.SubItems.Add(SecondsToString(data.SourceTimeS));
 					item.SubItems.Add(SecondsToString(data.TargetTimeS));

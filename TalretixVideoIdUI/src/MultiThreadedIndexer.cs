@@ -144,7 +144,7 @@ namespace Talretix.VideoId.UI
 				VideoInfo videoInfo = VideoInfo.Get(fileName);
 
 				// Videos that already hold all 4 identities are skipped unless Overwrite is set.
-				if (settings.Overwrite || videoInfo.GetIdentityCount() != 4)
+				if (settings.Overwrite || videoInfo.GetIdentityCount() != MainAndSampleIdsIndexer.IdentityCount)
 				{
 					if(settings.Overwrite)
 					{
