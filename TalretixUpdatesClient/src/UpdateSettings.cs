@@ -10,9 +10,8 @@ namespace Talretix.Updates.Client {
         public string Url {
             get { return url; }
             set {
-                Uri checkUri;
                 try {
-                    checkUri = new Uri(value);
+                    new Uri(value);
                     url = value;
                 }
                 catch (Exception ex) {

@@ -17,10 +17,6 @@ namespace Talretix.Updates.Client
         public VersionInfoClient(int major, int minor, int build, int revision)
             : base(major, minor, build, revision)
         {
-            Major = major;
-            Minor = minor;
-            Build = build;
-            Revision = revision;
         }
 
         public VersionInfoClient(Assembly assembly)
@@ -84,7 +80,7 @@ namespace Talretix.Updates.Client
         /// </summary>
         public UpdateWS.VersionInfo ToWSVersionInfo()
         {
-            UpdateWS.VersionInfo returnVal = new Updates.Client.UpdateWS.VersionInfo();
+            UpdateWS.VersionInfo returnVal = new UpdateWS.VersionInfo();
             returnVal.Major = Major;
             returnVal.Minor = Minor;
             returnVal.Build = Build;

@@ -25,7 +25,7 @@ namespace Talretix.VideoId
             // Number of sample frames per main value; for example a main interval of 5 at 25 fps
             // with a 30 fps sample gives 6.
             double pickInterval = sampleFrameRate * mainId.FrameInterval / mainFrameRate;
-            int pickedValuesLength = (int)((double)sampleId.Values.Length / pickInterval);
+            int pickedValuesLength = (int)(sampleId.Values.Length / pickInterval);
                 // this number may come out wrong when sample crosses the video border
 
             if (pickedValuesLength < minPickedValuesLength) 
